@@ -6,7 +6,7 @@ using UnityEngine;
 /// for animations: https://unity3d.com/learn/tutorials/topics/2d-game-creation/animation-character-sprites-2d?playlist=17093
 /// https://unity3d.com/learn/tutorials/topics/2d-game-creation/using-animation-events-2d?playlist=17093
 /// </summary>
-public class GhostBearBodyAnimScript : MonoBehaviour 
+public class BearBodyAnimScript : MonoBehaviour 
 {
 
 	// ************************************************** VARIABLES ************************************************** 

@@ -26,7 +26,7 @@ public class AnimRandomStart : MonoBehaviour
         cam = Camera.main;
         speed = speed + Random.Range(-.3f, .3f);
         myRenderer = GetComponent<SpriteRenderer>();
-        spriteInt = Random.Range(0, allSprites.Length - 1);
+        spriteInt = Random.Range(0, allSprites.Length);
         myRenderer.sprite = allSprites[spriteInt];
         if (transform.childCount != 0)
         {

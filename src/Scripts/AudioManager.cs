@@ -57,8 +57,9 @@ public class AudioManager : MonoBehaviour
         }
     }
 
-    public void GetClipLength(string name, float clipLength)
+    public void GetClipLength(string name, out float clipLength)
     {
+        clipLength = 0;
         Sound s = Array.Find(sounds, Sound => Sound.name == name);
         if (s != null)
         {

@@ -9,7 +9,7 @@ public class CameraRandomColourScript : MonoBehaviour
     void Start ()
     {
         cam = Camera.main;
-        cam.backgroundColor = randomColour[Random.Range(0, randomColour.Length - 1)];
+        cam.backgroundColor = randomColour[Random.Range(0, randomColour.Length)];
 	}
 	
 	// Update is called once per frame

@@ -21,7 +21,7 @@ public class PlaySoundInAnimation : MonoBehaviour
 
     public void PlayClickAudio()
     {
-
+        audioScript.Play(audioName);
     }
 
 }
