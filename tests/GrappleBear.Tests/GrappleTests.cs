@@ -23,5 +23,14 @@ public class GrappleTests
         Host.Frame();
         Assert.Equal(headStart, head.localPosition);
         Assert.Equal(1, bear.GetComponent<Rigidbody2D>().gravityScale);
+
+        // landing on the ground (layer 8): a sound, dust and the landing animation; leaving it stops the dust
+        bear.SendMessage("OnCollisionEnter2D", new Collision2D(GameObject.Find("GroundLine")));
+        ParticleSystem dust = bear.transform.GetChild(4).GetComponent<ParticleSystem>();
+        Assert.True(dust.enableEmission);
+        Assert.Equal("BearLandAnimation01", bear.transform.GetChild(1).GetComponent<Animator>().playedState);
+        Assert.Contains(AudioManager.instance.sounds, s => s.name.StartsWith("pukk") && s.source.isPlaying);
+        bear.SendMessage("OnCollisionExit2D", new Collision2D(GameObject.Find("GroundLine")));
+        Assert.False(dust.enableEmission);
     }
 }
