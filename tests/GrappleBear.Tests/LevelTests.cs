@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -36,7 +35,7 @@ public class LevelTests
     public void CameraFollowsTheMidpointOfBearAndHookAndPlaysTheLevelMusic()
     {
         Play.Load("Level1");
-        Assert.True(Playing("LevelMusic"));
+        Assert.True(Play.Sound("LevelMusic").isPlaying);
         Transform bear = GameObject.Find("PlayerBear").transform;
         Transform cam = GameObject.Find("Main Camera").transform;
 
@@ -224,10 +223,5 @@ public class LevelTests
     static string EndText(int child)
     {
         return GameObject.Find("EndMenu").transform.GetChild(child).GetComponent<Text>().text;
-    }
-
-    static bool Playing(string sound)
-    {
-        return Array.Find(AudioManager.instance.sounds, s => s.name == sound).source.isPlaying;
     }
 }

@@ -97,7 +97,7 @@ public class MenuTests
         Play.Load("Story");
         Animator story = Play.Find<Animator>("Story");
         Image hand = Play.Find<Image>("Hand");
-        Assert.True(Playing("Environment"));
+        Assert.True(Play.Sound("Environment").isPlaying);
 
         Host.mousePosition = new Vector3(500, 250, 0);
         Host.mouseHeld = true;
@@ -116,7 +116,7 @@ public class MenuTests
         Assert.Equal(0.25, story.playedTime, 3);
 
         Play.Find<StoryStartMenuScript>("StoryStart").StartAScene("Map");
-        Assert.False(Playing("Environment"));
+        Assert.False(Play.Sound("Environment").isPlaying);
         Host.Frame();
         Assert.Equal("Map", Application.loadedLevelName);
     }
@@ -125,14 +125,14 @@ public class MenuTests
     public void OtherScreensPlaySoundOpenPagesAndGoToScenes()
     {
         Play.Load("Map");
-        Assert.True(Playing("MenuSong"));
+        Assert.True(Play.Sound("MenuSong").isPlaying);
         GeneralGotToMenuScript back = Play.Find<GeneralGotToMenuScript>("BackButton");
         back.OpenUrlPage(Page);
         Assert.Equal(Page, Host.openedUrl);
         Play.Find<goToScene>("FullGameButton").GoToUrl("page");
         Assert.Equal("page", Host.openedUrl);
         back.StartThisLevel("Level1");
-        Assert.False(Playing("MenuSong"));
+        Assert.False(Play.Sound("MenuSong").isPlaying);
         Host.Frame();
         Assert.Equal("Level1", Application.loadedLevelName);
 
@@ -219,11 +219,6 @@ public class MenuTests
     {
         Host.touches = new[] { new Touch { phase = phase, position = new Vector2(x, 250) } };
         Host.Frame();
-    }
-
-    static bool Playing(string sound)
-    {
-        return Array.Find(AudioManager.instance.sounds, s => s.name == sound).source.isPlaying;
     }
 
     static string Text(string name, int child)

@@ -3,23 +3,18 @@ using Xunit;
 
 public class PiecesTests
 {
-    static AudioSource Source(string name)
-    {
-        return System.Array.Find(AudioManager.instance.sounds, s => s.name == name).source;
-    }
-
     [Fact]
     public void OneAudioManagerPlaysStopsSetsAndSwitchesTheMusic()
     {
         Play.Load("Menu");
         AudioManager audio = AudioManager.instance;
-        Assert.True(Source("MenuSong").isPlaying);
+        Assert.True(Play.Sound("MenuSong").isPlaying);
 
         Application.LoadLevel("Level1");
         Host.Frame();
         Assert.Same(audio, AudioManager.instance);
-        Assert.False(Source("MenuSong").isPlaying);
-        Assert.True(Source("Environment").isPlaying);
+        Assert.False(Play.Sound("MenuSong").isPlaying);
+        Assert.True(Play.Sound("Environment").isPlaying);
 
         audio.Play("Nope");
         audio.Stop("Nope");
@@ -29,26 +24,26 @@ public class PiecesTests
         audio.GetClipLength("MenuSong", out float length);
         Assert.Equal(60, length);
         audio.PlayDelayed("MenuSong", 0.25f, length);
-        Assert.True(Source("MenuSong").isPlaying);
-        Assert.Equal(15, Source("MenuSong").time);
+        Assert.True(Play.Sound("MenuSong").isPlaying);
+        Assert.Equal(15, Play.Sound("MenuSong").time);
         audio.SetSoundVolume("MenuSong", 0.2f);
-        Assert.Equal(0.2f, Source("MenuSong").volume);
+        Assert.Equal(0.2f, Play.Sound("MenuSong").volume);
         audio.Stop("MenuSong");
-        Assert.False(Source("MenuSong").isPlaying);
+        Assert.False(Play.Sound("MenuSong").isPlaying);
 
         audio.Stop("Hook");
         GameObject.Find("AnimSound").SendMessage("PlayClickAudio");
-        Assert.True(Source("Hook").isPlaying);
+        Assert.True(Play.Sound("Hook").isPlaying);
 
         // the speed sound is silent at first, then follows the bear's speed
-        Assert.Equal(0, Source("SpeedSound").volume);
+        Assert.Equal(0, Play.Sound("SpeedSound").volume);
         Rigidbody2D body = Play.Find<Rigidbody2D>("PlayerBear");
         for (int i = 0; i < 120; i++)
         {
             body.velocity = new Vector2(4, 0);
             Host.Frame();
         }
-        Assert.Equal(2, Source("SpeedSound").volume, 1);
+        Assert.Equal(2, Play.Sound("SpeedSound").volume, 1);
 
         // the scene's own AudioManager was the spare one, and is gone
         audio.gameObject.SetActive(false);
@@ -91,7 +86,7 @@ public class PiecesTests
         Host.Run(1);
         Assert.False(cloud.activeSelf);
         Assert.True(flag.transform.GetChild(0).gameObject.activeSelf);
-        Assert.True(Source("Flag").isPlaying);
+        Assert.True(Play.Sound("Flag").isPlaying);
         Assert.True(flag.transform.localPosition.y > -0.5f);
 
         // the cub takes the bear's place and is lowered on its rope; the camera follows it

@@ -16,4 +16,9 @@ public static class Play
     {
         return GameObject.Find(name).GetComponent<T>();
     }
+
+    public static AudioSource Sound(string name)
+    {
+        return System.Array.Find(AudioManager.instance.sounds, s => s.name == name).source;
+    }
 }
