@@ -27,7 +27,7 @@ public class WindBlowScript : MonoBehaviour {
             {
                 myBody.gravityScale = 1;
             }
-            myBody.AddRelativeForce(transform.up * forceStrength,ForceMode2D.Force);
+            myBody.AddForce(transform.up * forceStrength,ForceMode2D.Force);
         }
     }
     void OnTriggerExit2D(Collider2D col)

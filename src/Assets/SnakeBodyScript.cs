@@ -103,7 +103,7 @@ public class SnakeBodyScript : MonoBehaviour
             }
 
             pullToPos = transform.position - goPos;
-            myBody.AddRelativeForce(pullToPos.normalized * -5f, ForceMode2D.Force);
+            myBody.AddForce(pullToPos.normalized * -5f, ForceMode2D.Force);
 
         } 
 		// IF NOT SNAPING EFFECTS BELOW

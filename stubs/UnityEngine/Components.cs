@@ -111,11 +111,9 @@ namespace UnityEngine
         public Vector2 velocity { get; set; }
         public float gravityScale { get; set; } = 1;
 
-        public void AddRelativeForce(Vector2 force, ForceMode2D mode)
+        public void AddForce(Vector2 force, ForceMode2D mode)
         {
-            float a = transform.eulerAngles.z * MathF.PI / 180f;
-            float c = MathF.Cos(a), s = MathF.Sin(a);
-            forces += new Vector2(force.x * c - force.y * s, force.x * s + force.y * c);
+            forces += force;
         }
 
         internal void Step(float dt)

@@ -12,6 +12,7 @@ public class GrappleTests
         Vector3 headStart = head.localPosition;
         GameObject point = GameObject.Find("HookPoint1");
         float before = (point.transform.position - bear.transform.position).magnitude;
+        bear.transform.eulerAngles = new Vector3(0, 0, 180); // a turned bear is still pulled toward the hook point
 
         point.SendMessage("OnMouseDown");
         Assert.Equal(point.transform.position, head.position);

@@ -63,7 +63,8 @@ public class PiecesTests
         Transform cross = GameObject.Find("Cross").transform;
         GameObject flag = GameObject.Find("CaptureFlag");
 
-        // the wind pushes up against gravity
+        // the wind pushes up against gravity, however the bear is turned
+        bear.transform.eulerAngles = new Vector3(0, 0, 180);
         float fall = body.velocity.y;
         GameObject.Find("Wind").SendMessage("OnTriggerStay2D", bearCollider);
         Host.Frame();
